@@ -31,7 +31,7 @@ public class ClockAnimator : MonoBehaviour {
 		iHours = 1;
 		iMinutes = 30;
 		// The seconds part is shown as 60 minus the current second, so it reads 1 to 60, never 0.
-		// At 18:30:15 with the meal at 20:49 the label shows "2:19:45".
+		// At 18:30:15 with the meal at 20:49 the label shows "2:18:45".
 		iSeconds = 60;
 
 		// June 28 to 30 become fasting days 1 to 3. July 1 to 27 continue from day 4 (rows 1 to
@@ -102,11 +102,11 @@ public class ClockAnimator : MonoBehaviour {
 			iDay = iRamazanGunu [System.DateTime.Now.Day] [0];
 
 			iHours = iRamazanGunu[System.DateTime.Now.Day][1];
-			iMinutes = iRamazanGunu[System.DateTime.Now.Day][2];
+			iMinutes = iRamazanGunu[System.DateTime.Now.Day][2] - 1;
 
 			// The countdown runs from now to the meal time, borrowing an hour when the meal minute
-			// is below the current minute. Meal at 20:49, now 18:55: hours 20-1-18 = 1, minutes
-			// 60-(55-49) = 54.
+			// is below the current minute. The meal minute is taken one less, as the seconds stand
+			// for that minute. Meal at 20:49, now 18:55: hours 20-1-18 = 1, minutes 60-(55-48) = 53.
 			TimeSpan timeSpan = System.DateTime.Now.TimeOfDay;
 			if (iMinutes - timeSpan.Minutes<0) {
 					iHours --;
