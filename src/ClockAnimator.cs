@@ -30,8 +30,8 @@ public class ClockAnimator : MonoBehaviour {
 
 		iHours = 1;
 		iMinutes = 30;
-		// The seconds part is shown as 60 minus the current second, so it reads 1 to 60, never 0.
-		// At 18:30:15 with the meal at 20:49 the label shows "2:18:45".
+		// The seconds part is 60 minus the current second, carried into the minutes on the minute.
+		// At 18:30:15 with the meal at 20:49 the label shows "2:18:45", at 18:30:00 "2:19:0".
 		iSeconds = 60;
 
 		// June 28 to 30 become fasting days 1 to 3. July 1 to 27 continue from day 4 (rows 1 to
@@ -118,7 +118,7 @@ public class ClockAnimator : MonoBehaviour {
 			}
 				// This local msg hides the field. The countdown text goes in the local, the status
 				// line goes in this.msg.
-				string msg = iHours + ":" + iMinutes + ":" + (iSeconds - timeSpan.Seconds);
+				string msg = new TimeSpan (iHours, iMinutes, iSeconds - timeSpan.Seconds).ToString (@"h\:m\:s");
 				if(iMonth == 6 && (System.DateTime.Now.Day == 28 || System.DateTime.Now.Day == 29 || System.DateTime.Now.Day == 30)
 				   || iMonth == 7 && System.DateTime.Now.Day < 28)
 			{

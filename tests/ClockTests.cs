@@ -63,7 +63,7 @@ public class ClockTests {
 
 	[Theory]
 	[InlineData ("2026-06-28 18:55:10", "1:53:50 |  | Ramazan | 1")]
-	[InlineData ("2026-07-27 12:00:00", "8:34:60 |  | Ramazan | 30")]
+	[InlineData ("2026-07-27 12:00:00", "8:35:0 |  | Ramazan | 30")]
 	public void TakesTheFastingDayAndMealTimeFromTheTable (string date, string countdown) {
 		Assert.Equal ("İSTANBUL | İFTAR VAKTi | " + countdown, Lines (Run (date, "1"), "labels: ")[0]);
 	}
