@@ -116,16 +116,14 @@ public class ClockAnimator : MonoBehaviour {
 					iHours -= timeSpan.Hours;
 					iMinutes -= timeSpan.Minutes;
 			}
-				// This local msg hides the field. The countdown text goes in the local, the status
-				// line goes in this.msg.
-				string msg = new TimeSpan (iHours, iMinutes, iSeconds - timeSpan.Seconds).ToString (@"h\:m\:s");
+				string countdown = new TimeSpan (iHours, iMinutes, iSeconds - timeSpan.Seconds).ToString (@"h\:m\:s");
 				if(iMonth == 6 && (System.DateTime.Now.Day == 28 || System.DateTime.Now.Day == 29 || System.DateTime.Now.Day == 30)
 				   || iMonth == 7 && System.DateTime.Now.Day < 28)
 			{
 				// A negative hour count means the meal time has passed today, so the food
 				// animation runs.
 				if (iHours < 0 || (iHours == 0 && iMinutes < 0)) {
-					msg = "0:0:0";
+					countdown = "0:0:0";
 					this.msg = "Yemek Zamanı :)";
 
 					yemek1.rigidbody2D.gravityScale = 1.0f;
@@ -182,7 +180,7 @@ public class ClockAnimator : MonoBehaviour {
 				Screen.width / 2 - 100,
 				Screen.height / 2 + 90*iPadding,
 				200, 80),
-				           msg,
+				           countdown,
 				           style);
 				GUI.Label (new Rect (
 				Screen.width / 2 - 100,
